@@ -19,10 +19,9 @@ public class scr_CamaraFollow : MonoBehaviour
     
     void FixedUpdate()
     {
-        // Only x is smoothed; y is never driven toward the target, so vertical follow only happens
-        // through the clamp below.
         float posX = Mathf.SmoothDamp(transform.position.x, follow.transform.position.x,  ref velocity.x, smoothTime);
+        float posY = Mathf.SmoothDamp(transform.position.y, follow.transform.position.y, ref velocity.y, smoothTime);
 
-        transform.position = new Vector3(Mathf.Clamp(posX,minCamPos.x,maxCamPos.x),Mathf.Clamp(transform.position.y, minCamPos.y, maxCamPos.y), transform.position.z);
+        transform.position = new Vector3(Mathf.Clamp(posX,minCamPos.x,maxCamPos.x),Mathf.Clamp(posY, minCamPos.y, maxCamPos.y), transform.position.z);
     }
 }
